@@ -57,9 +57,7 @@ Transform button;
 	{
 		foreach (Touch i in Input.touches)
 		{
-			// Every touch uses the first touch's position, so only the first finger decides what
-			// is hit.
-			inputPos = Camera.main.ScreenToWorldPoint (Input.touches[0].position);
+			inputPos = Camera.main.ScreenToWorldPoint (i.position);
 			inputPos.z = 0;
 			if (i.phase == TouchPhase.Began && i.phase != TouchPhase.Canceled)
 			{

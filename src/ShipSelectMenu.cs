@@ -203,6 +203,8 @@ public class ShipSelectMenu : MonoBehaviour
 				AudioManager.Instance.PlayCoinPickup();
 				ship07lock.gameObject.SetActive(false);
 				ship07unlock.gameObject.SetActive(true);
+				ship08lock.gameObject.SetActive(true);
+				ship08unlock1.gameObject.SetActive(false);
 				SaveManager.currentCoins = SaveManager.currentCoins - 30;
 				SaveManager.unlockShip07 = 1;
 				AchievementsCheck ();
