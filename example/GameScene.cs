@@ -136,6 +136,7 @@ public class GameScene
 		GameObject laser = Make("Laser", ship.transform, "Laser", 5.5f, 0);
 		laser.AddComponent<BoxCollider>().size = new Vector3(10, 0.3f, 1);
 		laser.AddComponent<AudioSource>();
+		laser.SetActive(false);
 		player.bulletLaser = laser;
 		Make("ShipTurning", ship.transform, "ShipTurning", 0, 0);
 		GameObject shield = Make("Shield", ship.transform, "PlayerShield", 0, 0);

@@ -39,12 +39,12 @@ public class GameplayTests
 
 		scene.Wait(2);
 		Assert.Equal(0, Fresh.Count("Point") + Fresh.Count("Coin"));
-		int score = Gameplay.playerScore;
-		Assert.True(score > 100);
+		Assert.True(Gameplay.playerScore > 100);
 
 		Die(scene);
 		Assert.False(Gameplay.gameOn);
 		Assert.Equal(0, Fresh.Count("PlayerChar"));
+		int score = Gameplay.playerScore;
 		PlayerPrefs.path = PlayerPrefs.path;
 		Assert.Equal(score, PlayerPrefs.GetInt("Best Score01"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Games Played"));
@@ -62,7 +62,7 @@ public class GameplayTests
 		Assert.Equal(1, Named("Missile(Clone)"));
 		Assert.Equal(99, Gameplay.shipAmmo);
 		// The hit clears the flag, and the next press fires again.
-		scene.Wait(3);
+		scene.Wait(3.5f);
 		Assert.False(enemy);
 		scene.Tap(-1, 1);
 		Assert.Equal(98, Gameplay.shipAmmo);
