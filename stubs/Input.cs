@@ -6,7 +6,6 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 		public int pixelWidth = 1080;
 		public int pixelHeight = 1920;

@@ -47,10 +47,6 @@ namespace UnityEngine
 		public Color color = new Color(1, 1, 1, 1);
 	}
 
-	public class MeshRenderer : Renderer
-	{
-	}
-
 	public class TextMesh : Component
 	{
 		public string text = "";

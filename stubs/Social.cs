@@ -8,8 +8,6 @@ namespace UnityEngine.SocialPlatforms
 {
 	public interface ILocalUser
 	{
-		bool authenticated { get; }
-
 		void Authenticate(Action<bool> callback);
 	}
 }
@@ -37,11 +35,8 @@ namespace UnityEngine
 
 		class LocalUser : ILocalUser
 		{
-			public bool authenticated { get; private set; }
-
 			public void Authenticate(Action<bool> callback)
 			{
-				authenticated = true;
 				Console.WriteLine("[games service stand-in] signed in");
 				callback(true);
 			}
