@@ -33,6 +33,8 @@ public static class Fresh
 
 	public static int Count(string tag) => Engine.LiveObjects.Count(o => o.tag == tag);
 
+	public static int Named(string name) => Engine.LiveObjects.Count(o => o.name == name);
+
 	/// <summary>Makes one of the game's prefabs, lets it place itself, then puts it at x, y.</summary>
 	public static GameObject Place(GameObject prefab, float x, float y)
 	{

@@ -4,16 +4,16 @@ using Xunit;
 
 public class GameplayTests
 {
-	static GameScene Playing()
+	// before sets what the save holds when Play is pressed.
+	static GameScene Playing(System.Action before = null)
 	{
 		GameScene scene = Fresh.Scene();
+		before?.Invoke();
 		scene.Click("Play");
 		Engine.RunFrames(1);
 		Gameplay.enemySpeed = 0;
 		return scene;
 	}
-
-	static int Named(string name) => Engine.LiveObjects.Count(o => o.name == name);
 
 	static void Die(GameScene scene)
 	{
@@ -59,7 +59,7 @@ public class GameplayTests
 		GameObject enemy = Fresh.Place(scene.gameplay.enemies[0], -3.5f, 6);
 		scene.Tap(-1, 1);
 		scene.Tap(-1, 1);
-		Assert.Equal(1, Named("Missile(Clone)"));
+		Assert.Equal(1, Fresh.Named("Missile(Clone)"));
 		Assert.Equal(99, Gameplay.shipAmmo);
 		// The hit clears the flag, and the next press fires again.
 		scene.Wait(3.5f);
@@ -88,11 +88,7 @@ public class GameplayTests
 	[Fact]
 	public void AShieldHitCostsOneHpAndTheImmunityClears()
 	{
-		GameScene scene = Fresh.Scene();
-		SaveManager.currentShip = 3;
-		scene.Click("Play");
-		Engine.RunFrames(1);
-		Gameplay.enemySpeed = 0;
+		GameScene scene = Playing(() => SaveManager.currentShip = 3);
 		Assert.Equal(3, PlayerShield.HP);
 
 		Fresh.Place(scene.gameplay.enemies[0], 0.9f, 0);
@@ -132,10 +128,7 @@ public class GameplayTests
 	[Fact]
 	public void ABestScoreThatIsNotBeatenStays()
 	{
-		GameScene scene = Fresh.Scene();
-		SaveManager.bestScore01 = 5000;
-		scene.Click("Play");
-		Engine.RunFrames(1);
+		GameScene scene = Playing(() => SaveManager.bestScore01 = 5000);
 		Die(scene);
 		Assert.False(Gameplay.gameOn);
 		Assert.Equal(5000, SaveManager.bestScore01);

@@ -4,8 +4,6 @@ using Xunit;
 
 public class SceneTests
 {
-	static int Named(string name) => Engine.LiveObjects.Count(o => o.name == name);
-
 	[Fact]
 	public void MenuShipsFlyAcrossAndBannersTakeTurnsUntilPlayHidesTheMenu()
 	{
@@ -17,15 +15,15 @@ public class SceneTests
 		Engine.RunFrames(10);
 		Assert.NotEqual(x, ship.transform.position.x);
 
-		Assert.Equal(1, Named("PromoBanner(Clone)"));
+		Assert.Equal(1, Fresh.Named("PromoBanner(Clone)"));
 		scene.Wait(4);
-		Assert.Equal(0, Named("PromoBanner(Clone)"));
-		Assert.Equal(1, Named("GameBanner1(Clone)") + Named("GameBanner2(Clone)"));
+		Assert.Equal(0, Fresh.Named("PromoBanner(Clone)"));
+		Assert.Equal(1, Fresh.Named("GameBanner1(Clone)") + Fresh.Named("GameBanner2(Clone)"));
 
 		scene.Click("Play");
 		scene.Wait(0.5f);
 		Assert.Equal(0, Fresh.Count("MenuShip"));
-		Assert.Equal(0, Named("GameBanner1(Clone)") + Named("GameBanner2(Clone)"));
+		Assert.Equal(0, Fresh.Named("GameBanner1(Clone)") + Fresh.Named("GameBanner2(Clone)"));
 	}
 
 	[Fact]
