@@ -307,7 +307,7 @@ public class GameScene
 		gameplay.shots = new[] { bullet, bullet, bounce, bullet, explode, giant, null, blast, missile, bounce, explode, bullet, bullet };
 	}
 
-	/// <summary>Presses the mouse on a button and releases it, a frame each.</summary>
+	/// <summary>Presses the mouse on a button and releases it, a frame each, then one frame more, so that the screen shows what the press did.</summary>
 	public bool Click(string name)
 	{
 		if (!buttons.TryGetValue(name, out GameObject button))
@@ -316,7 +316,7 @@ public class GameScene
 		return true;
 	}
 
-	/// <summary>Presses the mouse at a world point and releases it, a frame each.</summary>
+	/// <summary>Presses the mouse at a world point and releases it, a frame each, then one frame more, so that the screen shows what the press did.</summary>
 	public void Tap(float x, float y) => Press(new Vector3(x, y, 0));
 
 	void Press(Vector3 world)
@@ -325,7 +325,7 @@ public class GameScene
 		Input.SetMouseButton(true);
 		Engine.RunFrames(1);
 		Input.SetMouseButton(false);
-		Engine.RunFrames(1);
+		Engine.RunFrames(2);
 	}
 
 	public void Wait(float seconds) => Engine.RunFrames((int)(seconds * 60 + 0.5f));

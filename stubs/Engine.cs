@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: the frame that the start and the tests run, with
-// Awake, Start, FixedUpdate, Update, trigger contacts and the frame's destroys. Not part of Unity.
+// Awake, Start, FixedUpdate, trigger contacts, Update and the frame's destroys. Not part of Unity.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,10 +48,10 @@ namespace UnityEngine
 			foreach (MonoBehaviour s in scripts)
 				if (Live(s))
 					Send(s, "FixedUpdate");
+			Contacts();
 			foreach (MonoBehaviour s in scripts)
 				if (Live(s))
 					Send(s, "Update");
-			Contacts();
 			foreach (GameObject g in pendingDestroy.ToList())
 				MarkDestroyed(g);
 			pendingDestroy.Clear();

@@ -21,6 +21,15 @@ public class GameplayTests
 		scene.Wait(2);
 	}
 
+	// An enemy on screen above the ship, so that it is tagged, then moved onto the shield.
+	static void Ram(GameScene scene, float x)
+	{
+		GameObject enemy = Fresh.Place(scene.gameplay.enemies[0], x, 4);
+		Engine.RunFrames(1);
+		enemy.transform.position = new Vector3(x, 0, 0);
+		Engine.RunFrames(1);
+	}
+
 	[Fact]
 	public void AGameFromPlayToGameOver()
 	{
@@ -49,6 +58,17 @@ public class GameplayTests
 		Assert.Equal(score, PlayerPrefs.GetInt("Best Score01"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Games Played"));
 		Assert.Equal(score, PlayerPrefs.GetInt("Total Points"));
+	}
+
+	[Fact]
+	public void NewEnemiesSpawnAtTheEdgesNotOnTheShip()
+	{
+		GameScene scene = Fresh.Scene();
+		scene.Click("Play");
+		scene.Wait(2.5f);
+		Assert.True(Gameplay.gameOn);
+		Assert.Equal(0, Gameplay.playerScore);
+		Assert.Equal(1, Gameplay.shipGun);
 	}
 
 	[Fact]
@@ -91,18 +111,15 @@ public class GameplayTests
 		GameScene scene = Playing(() => SaveManager.currentShip = 3);
 		Assert.Equal(3, PlayerShield.HP);
 
-		Fresh.Place(scene.gameplay.enemies[0], 0.9f, 0);
-		Engine.RunFrames(1);
+		Ram(scene, 0.9f);
 		Assert.Equal(2, PlayerShield.HP);
 		Assert.True(Gameplay.immune);
-		Fresh.Place(scene.gameplay.enemies[0], -0.9f, 0);
-		Engine.RunFrames(1);
+		Ram(scene, -0.9f);
 		Assert.Equal(2, PlayerShield.HP);
 
 		scene.Wait(1.1f);
 		Assert.False(Gameplay.immune);
-		Fresh.Place(scene.gameplay.enemies[0], 0.9f, 0);
-		Engine.RunFrames(1);
+		Ram(scene, 0.9f);
 		Assert.Equal(1, PlayerShield.HP);
 		Assert.True(Gameplay.gameOn);
 	}

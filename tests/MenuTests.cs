@@ -12,7 +12,6 @@ public class MenuTests
 		GameScene scene = Fresh.Scene();
 		SaveManager.currentCoins = 7;
 		scene.Click("Ship02");
-		Engine.RunFrames(1);
 		Assert.Equal(1, SaveManager.unlockShip02);
 		Assert.Equal("2", scene.shipSelect.currentCoins.text);
 		Assert.False(scene.ShipPart("ship02lock").activeSelf);
