@@ -556,9 +556,11 @@ public class AudioManager : MonoBehaviour
             currentSong = 8;
         }
 
-        // This plays regardless of musicEnabled.
         GameMusicPlayer.clip = music1[currentSong];
-        GameMusicPlayer.gameObject.GetComponent<AudioSource>().Play();
+        if (musicEnabled == true)
+        {
+            GameMusicPlayer.gameObject.GetComponent<AudioSource>().Play();
+        }
         // Clearing the request flag makes each request start the track once, not every frame.
         switchMusic1 = false;
     }
@@ -568,7 +570,10 @@ public class AudioManager : MonoBehaviour
 
         // Picks one of music2[0] to music2[3], so music2 needs at least four entries.
         GameMusicPlayer2.clip = music2[Random.Range(0,4)];
-        GameMusicPlayer2.gameObject.GetComponent<AudioSource>().Play();
+        if (musicEnabled == true)
+        {
+            GameMusicPlayer2.gameObject.GetComponent<AudioSource>().Play();
+        }
         switchMusic2 = false;
         
     }

@@ -25,13 +25,13 @@ public class BulletExplodeShot : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other)
 	{
-		// hit stops a second enemy in the same frame from spawning another burst.
+		// hit stops a second enemy or a wall in the same frame from spawning another burst.
 		if (other.gameObject.tag == "EnemyChar" && hit == false) {
 			Destroy (transform.gameObject);
 			Instantiate (explodeShot, transform.position, Quaternion.identity);
 			hit = true;
 		}
-		if (other.gameObject.tag == "Walls") {
+		if (other.gameObject.tag == "Walls" && hit == false) {
 			Destroy (transform.gameObject);
 			Instantiate (explodeShot, transform.position, Quaternion.identity);
 			hit = true;

@@ -91,7 +91,8 @@ public class Enemy03Script : MonoBehaviour {
 				Instantiate (explosion, transform.position, enemy.transform.rotation);
 				AudioManager.Instance.PlayEnemy03Explode ();
 				// Destroy takes effect at frame end, so the bounds and collided checks below can
-				// still run this frame.
+				// still run this frame; hit keeps the collided check from exploding it again.
+				hit = true;
 				Destroy (enemy);
 			}
 		}
@@ -104,6 +105,7 @@ public class Enemy03Script : MonoBehaviour {
 				Instantiate (enemy03a, enemy.transform.position, spawnRotation);
 				Instantiate (explosion, transform.position, enemy.transform.rotation);
 				AudioManager.Instance.PlayEnemy03Explode ();
+				hit = true;
 				Destroy (enemy);
 			}
 		}
@@ -115,7 +117,7 @@ public class Enemy03Script : MonoBehaviour {
 			Destroy (gameObject);
 		}
 
-		if (Gameplay.collided) {
+		if (Gameplay.collided && !hit) {
 			Instantiate (explosion, transform.position, Quaternion.identity);
 			Destroy (gameObject);
 		}

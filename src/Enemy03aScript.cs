@@ -37,9 +37,9 @@ public class Enemy03aScript : MonoBehaviour {
 			}
 			choose = false;
 		}
-		// speed is x / 3, so it is negative on the left side; the left branch divides by -speed to
-		// keep the step positive. Near x = 0 the step becomes very large.
-		speed = border.transform.position.x / 3;
+		// speed is |x| / 3, so the step stays positive on either side of x = 0. Near x = 0 the step
+		// becomes very large.
+		speed = Mathf.Abs(border.transform.position.x) / 3;
 		// Applies last frame's alpha before this frame's change.
 		border.GetComponent<Renderer>().material.color = color;
 		if (color.a <= colorLow) {
@@ -60,10 +60,10 @@ public class Enemy03aScript : MonoBehaviour {
 		}
 		if (left) {
 			if (goDown) {
-				color.a -= Time.deltaTime / -speed;
+				color.a -= Time.deltaTime / speed;
 			}
 			if (goUp) {
-				color.a += Time.deltaTime / -speed;
+				color.a += Time.deltaTime / speed;
 			}
 		}
 	}

@@ -86,7 +86,7 @@ Transform button;
 	}
 	void ButtonPressed(Transform b)
 	{
-		if(b.tag != "Button") return;
+		if(b.tag != "Button" || b == button) return;
 
 		// Only one button is held at a time; pressing another replaces it without undoing the
 		// first one's scale.

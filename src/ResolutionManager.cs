@@ -54,7 +54,8 @@ float scaleFactor;
 	void CalculateAspectRatio()
 	{
 		// Each check accepts an aspect within 0.01 of the listed value, so the first matching
-		// branch wins where ranges overlap, e.g. 0.6586621 and 0.6660448 are only 0.0074 apart.
+		// branch wins where ranges overlap; 0.6586621 and 0.6660448 are only 0.0074 apart, so
+		// 0.6660448 takes only aspects nearer to it than to 0.6586621.
 		if (Mathf.Abs(Camera.main.aspect - 0.8003731f) < 0.01f)
 		{
 			scaleFactor = scale4x5;
@@ -63,7 +64,7 @@ float scaleFactor;
 		{
 			scaleFactor = scale3x4;
 		}
-		else if(Mathf.Abs(Camera.main.aspect - 0.6660448f) < 0.01f)
+		else if(Mathf.Abs(Camera.main.aspect - 0.6660448f) < 0.01f && Mathf.Abs(Camera.main.aspect - 0.6660448f) < Mathf.Abs(Camera.main.aspect - 0.6586621f))
 		{
 			scaleFactor = scale2x3;
 		}

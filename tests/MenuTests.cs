@@ -91,6 +91,11 @@ public class MenuTests
 		scene.Click("Music");
 		Assert.False(scene.audio.musicEnabled);
 		Assert.False(scene.audio.musicPlayer.isPlaying);
+		AudioManager.switchMusic1 = true;
+		AudioManager.switchMusic2 = true;
+		Engine.RunFrames(1);
+		Assert.False(scene.audio.GameMusicPlayer.isPlaying);
+		Assert.False(scene.audio.GameMusicPlayer2.isPlaying);
 		Reread();
 		Assert.Equal(0, PlayerPrefs.GetInt("AudioEnabled"));
 		Assert.Equal(0, PlayerPrefs.GetInt("MusicEnabled"));

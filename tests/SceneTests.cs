@@ -38,5 +38,12 @@ public class SceneTests
 		scene.camera.pixelWidth = scene.camera.pixelHeight;
 		Engine.RunFrames(1);
 		Assert.Equal(1.5f, scene.leftWall.transform.localScale.x);
+
+		Engine.Reset();
+		scene = new GameScene();
+		scene.camera.pixelWidth = 353;
+		scene.camera.pixelHeight = 536;
+		Engine.RunFrames(1);
+		Assert.Equal(1.1f, scene.leftWall.transform.localScale.x);
 	}
 }
