@@ -26,7 +26,7 @@ public class PowerScript : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-	    point = base.gameObject;
+	    point = gameObject;
 		// With no "removeads" purchase the lowest spawn height is raised from -3.50 to -2.97.
 		if (Unibiller.GetPurchaseCount ("removeads") < 1) {
 				yPosition = -2.97f;
@@ -67,17 +67,17 @@ public class PowerScript : MonoBehaviour
 		// wall positions are read as localPosition while this uses world position.
 		if(left && point.transform.position.x > (Gameplay.rightWallLocation.transform.localPosition.x + 0.05f)){
 			Instantiate(explosion, this.transform.position, Quaternion.identity);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		if(right && point.transform.position.x < (Gameplay.leftWallLocation.transform.localPosition.x - 0.05f)){
 			Instantiate(explosion, this.transform.position, Quaternion.identity);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		// Whenever Gameplay.collided is set, every live power-up explodes in the same frame.
 		if(Gameplay.collided)
 		{
 			Instantiate(explosion, this.transform.position, Quaternion.identity);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 
 	}
@@ -87,7 +87,7 @@ public class PowerScript : MonoBehaviour
 			// Only the first contact with the player counts; other colliders are ignored.
 			if (other.gameObject.tag == "PlayerChar" && hit == false) {
 				Gameplay.bulletMissilePresent = false;
-				if (base.gameObject.tag == "Power01") {
+				if (gameObject.tag == "Power01") {
 						// Adding 30 then clamping keeps ammo at most 100: 85 + 30 = 115 becomes
 						// 100, while 70 + 30 = 100 stays as is.
 						Gameplay.shipAmmo += 30;
@@ -113,9 +113,9 @@ public class PowerScript : MonoBehaviour
 										SaveManager.SaveData ();
 								}
 						}
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
-				if (base.gameObject.tag == "Power02") {
+				if (gameObject.tag == "Power02") {
 						Gameplay.shipAmmo += 30;
 						if (Gameplay.shipAmmo >= 101) {
 							Gameplay.shipAmmo = 100;
@@ -132,9 +132,9 @@ public class PowerScript : MonoBehaviour
 										SaveManager.SaveData ();
 								}
 						}
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
-				if (base.gameObject.tag == "Power03") {
+				if (gameObject.tag == "Power03") {
 						Gameplay.shipAmmo += 30;
 						if (Gameplay.shipAmmo >= 101) {
 							Gameplay.shipAmmo = 100;
@@ -151,9 +151,9 @@ public class PowerScript : MonoBehaviour
 								}
 						}
 						Instantiate (pickupParticle, this.transform.position, Quaternion.identity);
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
-				if (base.gameObject.tag == "Power04") {
+				if (gameObject.tag == "Power04") {
 						Gameplay.shipAmmo += 30;
 						if (Gameplay.shipAmmo >= 101) {
 							Gameplay.shipAmmo = 100;
@@ -171,9 +171,9 @@ public class PowerScript : MonoBehaviour
 								}
 						}
 						Instantiate (pickupParticle, this.transform.position, Quaternion.identity);
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
-				if (base.gameObject.tag == "Power05") {
+				if (gameObject.tag == "Power05") {
 						Gameplay.shipAmmo += 30;
 						if (Gameplay.shipAmmo >= 101) {
 							Gameplay.shipAmmo = 100;
@@ -190,9 +190,9 @@ public class PowerScript : MonoBehaviour
 								}
 						}
 						Instantiate (pickupParticle, this.transform.position, Quaternion.identity);
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
-				if (base.gameObject.tag == "Power06") {
+				if (gameObject.tag == "Power06") {
 						Gameplay.shipAmmo += 30;
 						if (Gameplay.shipAmmo >= 101) {
 							Gameplay.shipAmmo = 100;
@@ -209,9 +209,9 @@ public class PowerScript : MonoBehaviour
 								}
 						}
 						Instantiate (pickupParticle, this.transform.position, Quaternion.identity);
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
-				if (base.gameObject.tag == "Power07") {
+				if (gameObject.tag == "Power07") {
 						Gameplay.shipAmmo += 30;
 						if (Gameplay.shipAmmo >= 101) {
 							Gameplay.shipAmmo = 100;
@@ -228,9 +228,9 @@ public class PowerScript : MonoBehaviour
 								}
 						}
 						Instantiate (pickupParticle, this.transform.position, Quaternion.identity);
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
-				if (base.gameObject.tag == "Power08") {
+				if (gameObject.tag == "Power08") {
 						Gameplay.shipAmmo += 30;
 						if (Gameplay.shipAmmo >= 101) {
 							Gameplay.shipAmmo = 100;
@@ -247,10 +247,10 @@ public class PowerScript : MonoBehaviour
 								}
 						}
 						Instantiate (pickupParticle, this.transform.position, Quaternion.identity);
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
 				// Power09 and Power10 give no achievement.
-				if (base.gameObject.tag == "Power09") {
+				if (gameObject.tag == "Power09") {
 						Gameplay.shipAmmo += 30;
 						if (Gameplay.shipAmmo >= 101) {
 							Gameplay.shipAmmo = 100;
@@ -259,9 +259,9 @@ public class PowerScript : MonoBehaviour
 						Gameplay.doubleCheck = true;
 						Gameplay.shipGun = 9;
 						Instantiate (pickupParticle, this.transform.position, Quaternion.identity);
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
-				if (base.gameObject.tag == "Power10") {
+				if (gameObject.tag == "Power10") {
 						Gameplay.shipAmmo += 30;
 						if (Gameplay.shipAmmo >= 101) {
 							Gameplay.shipAmmo = 100;
@@ -270,9 +270,9 @@ public class PowerScript : MonoBehaviour
 						Gameplay.doubleCheck = true;
 						Gameplay.shipGun = 10;
 						Instantiate (pickupParticle, this.transform.position, Quaternion.identity);
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
-				if (base.gameObject.tag == "Power11") {
+				if (gameObject.tag == "Power11") {
 						// The magnet spawns only when gun 11 is not already active, so a repeat
 						// pickup while it is active only tops up ammo and score.
 						if (Gameplay.shipGun != 11) {
@@ -286,9 +286,9 @@ public class PowerScript : MonoBehaviour
 						Gameplay.doubleCheck = true;
 						Gameplay.shipGun = 11;
 						Instantiate (pickupParticle, this.transform.position, Quaternion.identity);
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
-				if (base.gameObject.tag == "Power12") {
+				if (gameObject.tag == "Power12") {
 						// Same rule as the magnet: the shield spawns only if gun 12 is not already
 						// active.
 						if (Gameplay.shipGun != 12) {
@@ -302,7 +302,7 @@ public class PowerScript : MonoBehaviour
 						Gameplay.doubleCheck = true;
 						Gameplay.shipGun = 12;
 						Instantiate (pickupParticle, this.transform.position, Quaternion.identity);
-						Destroy (base.gameObject);
+						Destroy (gameObject);
 				}
 				// Reached for any player contact, even a tag outside Power01..Power12, so the
 				// sound plays and hit latches without any bonus.
