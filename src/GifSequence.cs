@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class GifSequence : MonoBehaviour {
 	public GameObject[] gameBanner;
@@ -12,7 +11,7 @@ public class GifSequence : MonoBehaviour {
 		
 		// The promo banner shows while showPromo is below 2, and each showing counts up.
 		if (SaveManager.showPromo >= 2)
-			Instantiate (gameBanner[UnityEngine.Random.Range(0 , gameBanner.Length)], gameObject.transform.position, Quaternion.identity);
+			Instantiate (gameBanner[Random.Range(0 , gameBanner.Length)], gameObject.transform.position, Quaternion.identity);
 		else {
 			Instantiate (promoGameBanner, gameObject.transform.position, Quaternion.identity);
 			SaveManager.showPromo++;
@@ -24,7 +23,7 @@ public class GifSequence : MonoBehaviour {
 	
 		// Raised by a banner after its last frame, then cleared so only one replacement spawns.
 		if(newBanner) {
-			Instantiate (gameBanner[UnityEngine.Random.Range(0 , gameBanner.Length)], gameObject.transform.position, Quaternion.identity);
+			Instantiate (gameBanner[Random.Range(0 , gameBanner.Length)], gameObject.transform.position, Quaternion.identity);
 			newBanner = false;
 		}
 

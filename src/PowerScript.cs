@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using GooglePlayGames;
 
 /// <summary>
@@ -36,7 +35,7 @@ public class PowerScript : MonoBehaviour
 				
 						// Range(0,100) on ints returns 0..99, so values 0..49 spawn on the left
 						// and 50..99 on the right, an even split.
-						chooseSpawn = UnityEngine.Random.Range(0,100);
+						chooseSpawn = Random.Range(0,100);
 		if(chooseSpawn < 50){
 			left = true;
 		}else{
@@ -45,10 +44,10 @@ public class PowerScript : MonoBehaviour
 		if(left){
 			// Random.Range with min above max still returns a value between the two, so y lies in
 			// [-2.97, 3.5] or [-3.50, 3.5].
-			point.transform.position = new Vector3(-7f, UnityEngine.Random.Range(3.5f,yPosition), point.transform.position.z);
+			point.transform.position = new Vector3(-7f, Random.Range(3.5f,yPosition), point.transform.position.z);
 		}
 		if(right){
-			point.transform.position = new Vector3(7f, UnityEngine.Random.Range(3.5f,yPosition), point.transform.position.z);
+			point.transform.position = new Vector3(7f, Random.Range(3.5f,yPosition), point.transform.position.z);
 		}
 	}
 	

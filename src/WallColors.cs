@@ -17,7 +17,7 @@ public class WallColors : MonoBehaviour
 	void Start () 
 	{
 		// Range with int arguments excludes the upper bound, so any index of colors can be chosen.
-		currentColor = colors[UnityEngine.Random.Range(0,colors.Length)];
+		currentColor = colors[Random.Range(0,colors.Length)];
 	}
 	
 	// Update is called once per frame
@@ -35,7 +35,7 @@ public class WallColors : MonoBehaviour
 		// colour can be picked again.
 		if(changeTimer > changeTimer2)
 		{
-			currentColor = colors[UnityEngine.Random.Range(0,colors.Length)];
+			currentColor = colors[Random.Range(0,colors.Length)];
 			
 			
 		// colors needs at least seven entries or these lookups throw. If entries are duplicates,
