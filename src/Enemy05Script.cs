@@ -137,12 +137,11 @@ public class Enemy05Script : MonoBehaviour {
 			AudioManager.Instance.PlayEnemyShoot();
 		}
 
-		// The single & evaluates both sides; the result matches && for these bools.
-		if(left & enemy.transform.position.x > boundsRight){
+		if(left && enemy.transform.position.x > boundsRight){
 			Destroy (gameObject);
 		}
 
-		if(right & enemy.transform.position.x < boundsLeft){
+		if(right && enemy.transform.position.x < boundsLeft){
 			Destroy (gameObject);
 		}
 

@@ -85,11 +85,11 @@ public class EnemyCoinSpecial : MonoBehaviour {
 			enemy.transform.position = new Vector3(enemy.transform.position.x + Gameplay.enemySpeed * 0.65f,enemy.transform.position.y,enemy.transform.position.z);
 		}
 		
-		if(left & enemy.transform.position.x > boundsRight){
+		if(left && enemy.transform.position.x > boundsRight){
 			Destroy (gameObject);
 		}
 		
-		if(right & enemy.transform.position.x < boundsLeft){
+		if(right && enemy.transform.position.x < boundsLeft){
 			Destroy (gameObject);
 		}
 		
