@@ -66,14 +66,14 @@ public class AudioManager : MonoBehaviour
     public bool audioEnabled;
     public bool musicEnabled;
 
-    private int randChoice0 = 0;
+    private int nextWhooshPlayer = 0;
 
-    private int randChoice06 = 0;
-    private int randChoice04 = 0;
-    private int randChoice05 = 0;
-    private int randChoice2 = 0;
-    private int randChoice3 = 0;
-    private int randChoice4 = 0;
+    private int nextEnemyShootPlayer = 0;
+    private int randHitClip = 0;
+    private int nextHitPlayer = 0;
+    private int randAmmoClip = 0;
+    private int nextAmmoPickupPlayer = 0;
+    private int nextButtonNoPlayer = 0;
     private int currentSong = 0;
 
     public static bool switchMusic2;
@@ -265,60 +265,60 @@ public class AudioManager : MonoBehaviour
     public void PlayAmmoPickup()
     {
         // The null check uses the index from the previous call, before a new one is drawn below.
-        if(ammoPickup[randChoice2]!= null && audioEnabled == true)
+        if(ammoPickup[randAmmoClip]!= null && audioEnabled == true)
         {
             // The integer Random.Range excludes its upper bound, so this yields 0 or 1. Only the
             // first two ammoPickup clips are ever chosen.
-            randChoice2 = Random.Range(0, 2);
+            randAmmoClip = Random.Range(0, 2);
             // Rotating over three sources lets rapid pickups overlap instead of one cutting off
             // the last. The counter cycles 0, 1, 2, 0.
-            if(randChoice3 == 0)
+            if(nextAmmoPickupPlayer == 0)
             {
-                AmmoPickupPlayer01.clip = ammoPickup[randChoice2];
+                AmmoPickupPlayer01.clip = ammoPickup[randAmmoClip];
                 AmmoPickupPlayer01.Play();
-                randChoice3 += 1;
+                nextAmmoPickupPlayer += 1;
             }
-            else if(randChoice3 == 1)
+            else if(nextAmmoPickupPlayer == 1)
             {
-                AmmoPickupPlayer02.clip = ammoPickup[randChoice2];
+                AmmoPickupPlayer02.clip = ammoPickup[randAmmoClip];
                 AmmoPickupPlayer02.Play();
-                randChoice3 += 1;
+                nextAmmoPickupPlayer += 1;
             }
-            else if (randChoice3 == 2)
+            else if (nextAmmoPickupPlayer == 2)
             {
-                AmmoPickupPlayer03.clip = ammoPickup[randChoice2];
+                AmmoPickupPlayer03.clip = ammoPickup[randAmmoClip];
                 AmmoPickupPlayer03.Play();
-                randChoice3 = 0;
+                nextAmmoPickupPlayer = 0;
             }
 
         }
     }
 
     /// <summary>
-    /// Borrows the ammo pickup sources with its own counter, randChoice4. A "no" sound can
-    /// therefore cut off a pickup still playing on the same source.
+    /// Borrows the ammo pickup sources with its own counter, nextButtonNoPlayer. A "no" sound
+    /// can therefore cut off a pickup still playing on the same source.
     /// </summary>
     public void PlayButtonNo()
     {
         if (buttonNo != null && audioEnabled == true)
         {
-            if (randChoice4 == 0)
+            if (nextButtonNoPlayer == 0)
             {
                 AmmoPickupPlayer01.clip = buttonNo;
                 AmmoPickupPlayer01.Play();
-                randChoice4 += 1;
+                nextButtonNoPlayer += 1;
             }
-            else if (randChoice4 == 1)
+            else if (nextButtonNoPlayer == 1)
             {
                 AmmoPickupPlayer02.clip = buttonNo;
                 AmmoPickupPlayer02.Play();
-                randChoice4 += 1;
+                nextButtonNoPlayer += 1;
             }
-            else if (randChoice4 == 2)
+            else if (nextButtonNoPlayer == 2)
             {
                 AmmoPickupPlayer03.clip = buttonNo;
                 AmmoPickupPlayer03.Play();
-                randChoice4 = 0;
+                nextButtonNoPlayer = 0;
             }
 
         }
@@ -326,34 +326,34 @@ public class AudioManager : MonoBehaviour
 
     public void PlayEnemyHit0001()
     {
-        if (enemyHit0001[randChoice04] != null && audioEnabled == true)
+        if (enemyHit0001[randHitClip] != null && audioEnabled == true)
         {
             // Yields 0 to 2, so enemyHit0001 needs at least three entries.
-            randChoice04 = Random.Range(0, 3);
+            randHitClip = Random.Range(0, 3);
             // Four sources rotate 0, 1, 2, 3, 0, letting up to four hit sounds overlap.
-            if(randChoice05 == 0)
+            if(nextHitPlayer == 0)
             {
-                Enemy0001HitPlayer01.clip = enemyHit0001[randChoice04];
+                Enemy0001HitPlayer01.clip = enemyHit0001[randHitClip];
                 Enemy0001HitPlayer01.Play();
-                randChoice05 += 1;
+                nextHitPlayer += 1;
             }
-            else if (randChoice05 == 1)
+            else if (nextHitPlayer == 1)
             {
-                Enemy0001HitPlayer02.clip = enemyHit0001[randChoice04];
+                Enemy0001HitPlayer02.clip = enemyHit0001[randHitClip];
                 Enemy0001HitPlayer02.Play();
-                randChoice05 += 1;
+                nextHitPlayer += 1;
             }
-            else if (randChoice05 == 2)
+            else if (nextHitPlayer == 2)
             {
-                Enemy0001HitPlayer03.clip = enemyHit0001[randChoice04];
+                Enemy0001HitPlayer03.clip = enemyHit0001[randHitClip];
                 Enemy0001HitPlayer03.Play();
-                randChoice05 += 1;
+                nextHitPlayer += 1;
             }
-            else if (randChoice05 == 3)
+            else if (nextHitPlayer == 3)
             {
-                Enemy0001HitPlayer04.clip = enemyHit0001[randChoice04];
+                Enemy0001HitPlayer04.clip = enemyHit0001[randHitClip];
                 Enemy0001HitPlayer04.Play();
-                randChoice05 = 0;
+                nextHitPlayer = 0;
             }
         }
     }
@@ -366,26 +366,26 @@ public class AudioManager : MonoBehaviour
             // Shifts pitch by up to ±10% so repeated shots of one clip don't sound identical.
             randPitch01 = Random.Range(0.9f, 1.1f);
 
-            if (randChoice0 == 0)
+            if (nextWhooshPlayer == 0)
             {
                 WhooshPlayer.clip = playerShoot;
                 WhooshPlayer.pitch = randPitch01;
                 WhooshPlayer.Play();
-                randChoice0 += 1;
+                nextWhooshPlayer += 1;
             }
-            else if (randChoice0 == 1)
+            else if (nextWhooshPlayer == 1)
             {
                 WhooshPlayer2.clip = playerShoot;
                 WhooshPlayer2.pitch = randPitch01;
                 WhooshPlayer2.Play();
-                randChoice0 += 1;
+                nextWhooshPlayer += 1;
             }
-            else if (randChoice0 == 2)
+            else if (nextWhooshPlayer == 2)
             {
                 WhooshPlayer3.clip = playerShoot;
                 WhooshPlayer3.pitch = randPitch01;
                 WhooshPlayer3.Play();
-                randChoice0 = 0;
+                nextWhooshPlayer = 0;
             }
 
         }
@@ -396,35 +396,35 @@ public class AudioManager : MonoBehaviour
         if (enemyShoot != null && audioEnabled == true)
         {
             // Five sources rotate 0 through 4 so bursts of enemy fire overlap.
-            if (randChoice06 == 0)
+            if (nextEnemyShootPlayer == 0)
             {
                 EnemyShoot01Player.clip = enemyShoot;
                 EnemyShoot01Player.Play();
-                randChoice06 += 1;
+                nextEnemyShootPlayer += 1;
             }
-            else if (randChoice06 == 1)
+            else if (nextEnemyShootPlayer == 1)
             {
                 EnemyShoot02Player.clip = enemyShoot;
                 EnemyShoot02Player.Play();
-                randChoice06 += 1;
+                nextEnemyShootPlayer += 1;
             }
-            else if (randChoice06 == 2)
+            else if (nextEnemyShootPlayer == 2)
             {
                 EnemyShoot03Player.clip = enemyShoot;
                 EnemyShoot03Player.Play();
-                randChoice06 += 1;
+                nextEnemyShootPlayer += 1;
             }
-            else if (randChoice06 == 3)
+            else if (nextEnemyShootPlayer == 3)
             {
                 EnemyShoot04Player.clip = enemyShoot;
                 EnemyShoot04Player.Play();
-                randChoice06 += 1;
+                nextEnemyShootPlayer += 1;
             }
-            else if (randChoice06 == 4)
+            else if (nextEnemyShootPlayer == 4)
             {
                 EnemyShoot05Player.clip = enemyShoot;
                 EnemyShoot05Player.Play();
-                randChoice06 = 0;
+                nextEnemyShootPlayer = 0;
             }
         }
     }
@@ -479,7 +479,7 @@ public class AudioManager : MonoBehaviour
     {
         // The pitch is drawn on every call, even when nothing is played. The range keeps clicks
         // around 1.4 times normal pitch.
-        randPitch = Random.Range(1.35f, 1.45f); ;
+        randPitch = Random.Range(1.35f, 1.45f);
 
         if (menuClickClip != null && audioEnabled == true)
         {
