@@ -15,7 +15,7 @@ public class Enemy03Script : MonoBehaviour {
 	float boundsLeft, boundsRight;
 	// SHOOTS BULLETS
 	public GameObject enemy03a;
-	float explodeTime;
+	float explodeX;
 	// VIDEO AD
 	float yPosition;
 	// SPAWN AMMO
@@ -47,9 +47,8 @@ public class Enemy03Script : MonoBehaviour {
 				enemy.transform.position.z);
 			// Despawn line at -0.75 times the spawn x; e.g. spawn at 10 gives -7.5.
 			boundsRight = enemy.transform.position.x + enemy.transform.position.x * -1.75f;
-			// explodeTime is the x coordinate of the burst point, so reaching x = 0 from either
-			// side triggers the burst.
-			explodeTime = 0f;
+			// Reaching x = 0 from either side triggers the burst.
+			explodeX = 0f;
 		}
 		if (right) {
 			enemy.transform.position = Camera.main.ViewportToWorldPoint (new Vector3 (1.35f, 0, 35));
@@ -57,7 +56,7 @@ public class Enemy03Script : MonoBehaviour {
 				enemy.transform.position.z);
 			boundsLeft = enemy.transform.position.x + enemy.transform.position.x * -1.75f;
 			enemy.transform.Rotate (0, 0, 180);
-			explodeTime = 0f;
+			explodeX = 0f;
 		}
 		// SPAWN AMMO
 		chosenRandom = Random.Range(0, 100);
@@ -78,13 +77,13 @@ public class Enemy03Script : MonoBehaviour {
 			}
 			else {enemy.gameObject.tag = "Untagged";}}
 		else {enemy.gameObject.tag = "Untagged";}
-		// MOVVEMENT
+		// MOVEMENT
 		if (right) {
 			// Half of enemySpeed per frame, so this enemy crosses at half the speed of Enemy02.
 			enemy.transform.position = new Vector3 (enemy.transform.position.x - Gameplay.enemySpeed / 2, 
 				enemy.transform.position.y, enemy.transform.position.z);
 			//BULLET SHOOT - right
-			if (enemy.transform.position.x <= explodeTime) {
+			if (enemy.transform.position.x <= explodeX) {
 				// The burst projectile gets a random heading between 0 and 359 degrees.
 				Quaternion spawnRotation = Quaternion.Euler (0, 0, Random.Range (0, 360));
 				Instantiate (enemy03a, enemy.transform.position, spawnRotation);
@@ -100,7 +99,7 @@ public class Enemy03Script : MonoBehaviour {
 			enemy.transform.position = new Vector3 (enemy.transform.position.x + Gameplay.enemySpeed / 2, 
 				enemy.transform.position.y, enemy.transform.position.z);
 			//BULLET SHOOT - left
-			if (enemy.transform.position.x >= explodeTime) {
+			if (enemy.transform.position.x >= explodeX) {
 				Quaternion spawnRotation = Quaternion.Euler (0, 0, Random.Range (0, 360));
 				Instantiate (enemy03a, enemy.transform.position, spawnRotation);
 				Instantiate (explosion, transform.position, enemy.transform.rotation);
