@@ -5,7 +5,7 @@ public class FadeInAfterTime : MonoBehaviour {
 	public GameObject border;
 	Color color;
 	
-	bool goDown = false;
+	bool goUp = false;
 	
 	public float speed =1f;
 	
@@ -39,10 +39,10 @@ public class FadeInAfterTime : MonoBehaviour {
 			
 			if(timer >= howLong)
 			{
-				goDown = true;
+				goUp = true;
 			}
 			
-			if(goDown)
+			if(goUp)
 			{
 				color.a += Time.deltaTime / speed;
 			}
