@@ -25,7 +25,7 @@ public class MissileBullet : MonoBehaviour
 			// Lerping by 0.2 per frame leaves 80 percent of the scale each frame, so from 1 it
 			// passes 0.01 after about 21 frames.
 			missile.transform.localScale = Vector3.Lerp(missile.transform.localScale, new Vector3(0,0,0), 0.2f);
-			if(missile.transform.localScale.x <= (0.01f))
+			if(missile.transform.localScale.x <= 0.01f)
 			{
 				Instantiate (explosion, transform.position, Quaternion.identity);
 				// Clearing this flag lets Gameplay fire another missile.
